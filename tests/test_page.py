@@ -48,6 +48,8 @@ def test_add_keeps_only_image_pictures():
     page.add(name + "t", ("a.txt", b"txt"))
     pid, pic, _, _ = page.item(name + "t")
     assert pic == "" and not os.path.exists(f"{ROOT}/src/pics/{pid}p.txt")
+    page.add(name + "n", ("a", b"a"))
+    assert page.item(name + "n")[1] == ""
 
 
 def test_edit_then_update_keeps_picture():

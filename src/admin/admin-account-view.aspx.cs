@@ -31,7 +31,7 @@ public partial class admin_Default : System.Web.UI.Page
         String filename = uppic.PostedFile.FileName;
         if (filename != "")
         {
-            string extension = filename.Substring(filename.LastIndexOf('.'));
+            string extension = System.IO.Path.GetExtension(filename);
             // Only extensions that a GDI+ decoder lists are kept, and the stored name becomes "p"
             // plus that extension. Any other extension gives an empty name, so no picture is
             // recorded or saved.
