@@ -47,7 +47,7 @@ public partial class admin_Default : System.Web.UI.Page
             int code = ob.save_rec(obp);
             if (filename != "")
             {
-                uppic.PostedFile.SaveAs(Server.MapPath("../pics") + "//" + (code.ToString() + filename).ToString());
+                uppic.PostedFile.SaveAs(Server.MapPath("../pics") + "//" + code.ToString() + filename);
             }
         }
         else
@@ -63,7 +63,7 @@ public partial class admin_Default : System.Web.UI.Page
             int code = Convert.ToInt32(ViewState["cod"]);
             if (filename != "")
             {
-                uppic.PostedFile.SaveAs(Server.MapPath("../pics") + "//" + (code.ToString() + filename).ToString());
+                uppic.PostedFile.SaveAs(Server.MapPath("../pics") + "//" + code.ToString() + filename);
             }
             Button1.Text = "Submit";
         }
